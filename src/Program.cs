@@ -9,6 +9,7 @@ namespace PythonHelper
         {
             try
             {
+                PythonEngine.Initialize();
                 // Python.NET requires the GIL for all Python calls; both scope.Exec calls stay
                 // inside this using so the lock is held throughout and released on exit.
                 using (Py.GIL())
@@ -46,7 +47,7 @@ except:
     print('Exception was thrown')
     print('debug information:')
     print(str(child))";
-                        using (PyScope scope = Py.CreateScope())
+                        using (PyModule scope = Py.CreateScope())
                         {
                             scope.Exec(pythonCode);
                             scope.Exec("print('Fin del programa.')");
@@ -57,6 +58,7 @@ except:
                         Console.WriteLine("Error occured: {0}", e.Message);
                     }
                 }
+                PythonEngine.Shutdown();
             }
             catch (Exception e)
             {
