@@ -21,8 +21,8 @@ namespace PythonHelper
                         // waiting.
                         var pythonCode = @"
 import wexpect
+child = wexpect.spawn('python mfa-saml.py')
 try:
-    child = wexpect.spawn('python mfa-saml.py')
     child.expect('Username')
     print(child.before, end='')
     print(child.after, end='')
@@ -31,7 +31,7 @@ try:
     print(child.before, end='')
     print(child.after, end='')
     child.sendline('<password>')
-    child.expect('')
+    child.expect('MFA')
     print(child.before, end='')
     print(child.after, end='')
     child.sendline('')
